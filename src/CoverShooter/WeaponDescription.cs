@@ -1,0 +1,23 @@
+using System;
+
+using UnityEngine;
+
+namespace CoverShooter
+{
+    [Serializable]
+    public struct WeaponDescription
+    {
+        [Tooltip("Link to the weapon object containg a Gun component.")]
+        public GameObject Item;
+        [Tooltip("Link to the holstered weapon object which is made visible when the weapon is not used.")]
+        public GameObject Holster;
+        [Tooltip("Defines character animations used with this weapon.")]
+        public WeaponType Type;
+
+        public Gun Gun
+        {
+            // Looked up on every read; null when Item is unset or has no Gun.
+            get { return Item == null ? null : Item.GetComponent<Gun>(); }
+        }
+    }
+}
