@@ -438,6 +438,10 @@ public class LevelComplete : MonoBehaviour
         // Counted after the rewards, so OnRetryClick sees this completion in its share and rate
         // checks.
         SetCountInc();
+        if (PlayerPrefs.GetInt("HighestLevel") < GameManager.currentLevel + 1)
+        {
+            PlayerPrefs.SetInt("HighestLevel", GameManager.currentLevel + 1);
+        }
     }
 
     /// <summary>

@@ -1,0 +1,8 @@
+namespace CoverShooter
+{
+    public enum WeaponType
+    {
+        Pistol,
+        Rifle
+    }
+}

@@ -1,0 +1,1 @@
+public enum ReachedPage { Menu, LevelComplete, LevelFail }

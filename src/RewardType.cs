@@ -1,0 +1,1 @@
+public enum RewardType { Coins, Unlock, DoubleReward, WatchToResume }
