@@ -60,7 +60,8 @@ namespace UnityEngine
 		{
 			this.name = name;
 			all.Add ( this );
-			transform = AddComponent<Transform> ( );
+			transform = new Transform { gameObject = this };
+			components.Add ( transform );
 		}
 
 		public bool activeInHierarchy {
