@@ -26,7 +26,8 @@ public static class Program
 	public static void Run ( string line )
 	{
 		string[] w = line.Split ( ' ', StringSplitOptions.RemoveEmptyEntries );
-		GameObject[] objects = w.Skip ( 1 ).Take ( w.FirstOrDefault ( ) == "touch" ? 2 : 1 ).Select ( Find ).ToArray ( );
+		int named = w.FirstOrDefault ( ) == "touch" ? 2 : new[] { "show", "click", "hit" }.Contains ( w.FirstOrDefault ( ) ) ? 1 : 0;
+		GameObject[] objects = w.Skip ( 1 ).Take ( named ).Select ( Find ).ToArray ( );
 		if ( w.Length == 0 ) {
 		} else if ( w[0] == "load" && w.Length == 2 ) {
 			SceneManager.LoadScene ( w[1] );
