@@ -595,6 +595,7 @@ public class Menu : MonoBehaviour {
 			GameManager.AddCash(dailyCoins[6]);
 			AdsManager.Instance.ShowToast(dailyCoins[6] + " Cash Added Successfully");
 		}
+		UpdateCash();
 	}
 
 	public void ShowMenu(){
