@@ -145,7 +145,7 @@ public class Menu : MonoBehaviour {
 
 	public void OnHelpClick()
 	{
-		((Transform)helppage.transform.parent).gameObject.SetActive(true);
+		helppage.transform.parent.gameObject.SetActive(true);
 		helppage.SetActive(true);
 		helpblackbg.SetActive(true);
 		iTween.ScaleFrom(helppage, iTween.Hash("x", 0, "y", 0, "time", 0.5f));
@@ -540,7 +540,7 @@ public class Menu : MonoBehaviour {
 		// AddCash.
 		GameManager.AddCash(500);
 		AdsManager.Instance.ShowToast("Cash 500 Added Successfully");
-		storeCash.text = string.Empty + PlayerPrefs.GetInt("UltraRampAvailCash");
+		storeCash.text = "" + PlayerPrefs.GetInt("UltraRampAvailCash");
 	}
 
 	/// <summary>
