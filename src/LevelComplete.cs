@@ -149,8 +149,8 @@ public class LevelComplete : MonoBehaviour
         obj = this;
         // Both objects are found by name, so the scene must contain objects with exactly these
         // names.
-        this.playcanvas = GameObject.Find("RCCCanvas");
-        this.bgmusic = GameObject.Find("BGMusic");
+        playcanvas = GameObject.Find("RCCCanvas");
+        bgmusic = GameObject.Find("BGMusic");
         
         Menu.loadedlevelname = Application.loadedLevelName;
         Invoke("LoadingFalse", 1);
@@ -272,9 +272,7 @@ public class LevelComplete : MonoBehaviour
 
     public void SetCountInc()
     {
-        int num = this.GetLCCount();
-        num++;
-        PlayerPrefs.SetInt("StuntUltraCOunt", num);
+        PlayerPrefs.SetInt("StuntUltraCOunt", GetLCCount() + 1);
     }
 
     public void SetScreenShot(Sprite spr)
@@ -465,7 +463,7 @@ public class LevelComplete : MonoBehaviour
     IEnumerator AssignDamage()
     {
         yield return new WaitForSeconds(1f);
-        for (int index = 0; index <= _damagepercentage; index = index + 1)
+        for (int index = 0; index <= _damagepercentage; index++)
         {
             yield return new WaitForSeconds(0.01f);
             damage.text = string.Format("{0:00}", index) + "%";
@@ -855,7 +853,7 @@ public class LevelComplete : MonoBehaviour
         int number = 0;
         for (int index = 0; index < GameManager.totalLevels; index++)
         {
-            if ((SceneManager.GetActiveScene().name) == "Level" + (index + 1))
+            if (SceneManager.GetActiveScene().name == "Level" + (index + 1))
             {
                 number = index + 1;
             }
