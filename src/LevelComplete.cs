@@ -261,13 +261,13 @@ public class LevelComplete : MonoBehaviour
     /// </summary>
     public int GetLCCount()
     {
-        int num = PlayerPrefs.GetInt("StuntUltraCOunt", 0);
+        int count = PlayerPrefs.GetInt("StuntUltraCOunt", 0);
         if (!PlayerPrefs.HasKey("StuntUltraCOunt"))
         {
             PlayerPrefs.SetInt("StuntUltraCOunt", 0);
         }
 
-        return num;
+        return count;
     }
 
     public void SetCountInc()
